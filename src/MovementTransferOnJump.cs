@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public enum MovementTransferOnJump
+{
+	None,
+	InitTransfer,
+	PermaTransfer,
+	PermaLocked
+}
