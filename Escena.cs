@@ -12,12 +12,7 @@ public class Escena
 	{
 		GameObject jugador = new GameObject();
 		GameObject luz = new GameObject();
-		MiPosicion posicion = new MiPosicion();
-		posicion.ObjetoGuardar = jugador;
-		posicion.ObjetoCargar = jugador;
-		posicion.Botones = new MiPosicion.MisBotones();
-		posicion.Teclado = new MiPosicion.MiTeclado();
-		posicion.Teclado.UsarTeclado = true;
+		MiPosicion posicion = NuevaPosicion(jugador);
 		if (args.Length > 0)
 		{
 			posicion.Botones.Posicion = Enum.Parse<MiPosicion.MisBotones.P>(args[0]);
@@ -51,6 +46,21 @@ public class Escena
 			Vector3 lugar = jugador.transform.position;
 			Console.WriteLine("Jugador: " + lugar.x + ", " + lugar.y + ", " + lugar.z + " | Luz activa: " + luz.activeSelf);
 		}
+	}
+
+	/// <summary>
+	/// Fills a MiPosicion as the engine's inspector would: one object both saved and loaded, the
+	/// default buttons, and the keys on.
+	/// </summary>
+	public static MiPosicion NuevaPosicion(GameObject jugador)
+	{
+		MiPosicion posicion = new MiPosicion();
+		posicion.ObjetoGuardar = jugador;
+		posicion.ObjetoCargar = jugador;
+		posicion.Botones = new MiPosicion.MisBotones();
+		posicion.Teclado = new MiPosicion.MiTeclado();
+		posicion.Teclado.UsarTeclado = true;
+		return posicion;
 	}
 
 	private static float Numero(string texto)

@@ -23,17 +23,6 @@ public class PruebasEscena
 		return objeto;
 	}
 
-	private static MiPosicion Nueva(GameObject objeto)
-	{
-		MiPosicion posicion = new MiPosicion();
-		posicion.ObjetoGuardar = objeto;
-		posicion.ObjetoCargar = objeto;
-		posicion.Botones = new MiPosicion.MisBotones();
-		posicion.Teclado = new MiPosicion.MiTeclado();
-		posicion.Teclado.UsarTeclado = true;
-		return posicion;
-	}
-
 	private static string Salida(Action accion)
 	{
 		TextWriter antes = Console.Out;
@@ -85,7 +74,7 @@ public class PruebasEscena
 	[Fact]
 	public void GuardarYCargarOtroObjeto()
 	{
-		MiPosicion posicion = Nueva(En(1, 2, 3));
+		MiPosicion posicion = Escena.NuevaPosicion(En(1, 2, 3));
 		posicion.ObjetoCargar = En(9, 9, 9);
 		posicion.Guardar();
 		posicion.Cargar();
@@ -95,12 +84,12 @@ public class PruebasEscena
 	[Fact]
 	public void CargarAlInicioSoloSiEstaActivo()
 	{
-		Nueva(En(1, 2, 3)).Guardar();
-		MiPosicion sin = Nueva(En(7, 7, 7));
+		Escena.NuevaPosicion(En(1, 2, 3)).Guardar();
+		MiPosicion sin = Escena.NuevaPosicion(En(7, 7, 7));
 		sin.CargarAlInicio = false;
 		sin.Start();
 		Igual(7, 7, 7, sin.ObjetoCargar);
-		MiPosicion con = Nueva(En(7, 7, 7));
+		MiPosicion con = Escena.NuevaPosicion(En(7, 7, 7));
 		con.Start();
 		Igual(1, 2, 3, con.ObjetoCargar);
 	}
@@ -108,7 +97,7 @@ public class PruebasEscena
 	[Fact]
 	public void BorrarQuitaLaPosicion()
 	{
-		MiPosicion posicion = Nueva(En(1, 2, 3));
+		MiPosicion posicion = Escena.NuevaPosicion(En(1, 2, 3));
 		posicion.Guardar();
 		posicion.Borrar();
 		posicion.ObjetoCargar = En(7, 7, 7);
@@ -123,7 +112,7 @@ public class PruebasEscena
 	[InlineData(MiPosicion.MisBotones.P.AbajoDerecha, 690, 540)]
 	public void ElBotonGuardarEstaEnSuEsquina(MiPosicion.MisBotones.P esquina, float x, float y)
 	{
-		MiPosicion posicion = Nueva(En(1, 2, 3));
+		MiPosicion posicion = Escena.NuevaPosicion(En(1, 2, 3));
 		posicion.Botones.Posicion = esquina;
 		GUI.Clic = new Vector3 { x = x + 1, y = y + 1 };
 		Cuadro(posicion);
@@ -133,7 +122,7 @@ public class PruebasEscena
 	[Fact]
 	public void SinGuardarNoHayBotonCargar()
 	{
-		MiPosicion posicion = Nueva(En(1, 2, 3));
+		MiPosicion posicion = Escena.NuevaPosicion(En(1, 2, 3));
 		GUI.Clic = new Vector3 { x = 700, y = 80 };
 		string salida = Salida(() => Cuadro(posicion));
 		Assert.DoesNotContain("Cargar", salida);
@@ -142,11 +131,11 @@ public class PruebasEscena
 	[Fact]
 	public void ElTecladoEstaApagadoHastaQueSeActiva()
 	{
-		MiPosicion apagado = Nueva(En(1, 2, 3));
+		MiPosicion apagado = Escena.NuevaPosicion(En(1, 2, 3));
 		apagado.Teclado = new MiPosicion.MiTeclado();
 		Cuadro(apagado, KeyCode.G);
 		Assert.False(PlayerPrefs.HasKey("X"));
-		MiPosicion encendido = Nueva(En(1, 2, 3));
+		MiPosicion encendido = Escena.NuevaPosicion(En(1, 2, 3));
 		encendido.CargarAlInicio = false;
 		Assert.Contains("Pulsa la tecla: G para guardar tu posicion", Salida(encendido.Start));
 	}
@@ -154,8 +143,8 @@ public class PruebasEscena
 	[Fact]
 	public void UsarEsElUltimoConAwake()
 	{
-		MiPosicion primero = Nueva(En(0, 0, 0));
-		MiPosicion segundo = Nueva(En(0, 0, 0));
+		MiPosicion primero = Escena.NuevaPosicion(En(0, 0, 0));
+		MiPosicion segundo = Escena.NuevaPosicion(En(0, 0, 0));
 		primero.Awake();
 		segundo.Awake();
 		Assert.Same(segundo, MiPosicion.Usar);
@@ -179,7 +168,7 @@ public class PruebasEscena
 	[Fact]
 	public void SinGuardarCargarYBorrarAvisanYNoCambianNada()
 	{
-		MiPosicion posicion = Nueva(En(4, 5, 6));
+		MiPosicion posicion = Escena.NuevaPosicion(En(4, 5, 6));
 		Assert.Contains("No puedo Cargar mi posicion por que falta Guardar", Salida(posicion.Cargar));
 		Assert.Contains("No puedo Borrar mi posicion por que falta Guardar", Salida(posicion.Borrar));
 		Igual(4, 5, 6, posicion.ObjetoCargar);
@@ -190,7 +179,7 @@ public class PruebasEscena
 	{
 		PlayerPrefs.SetFloat("X", 1);
 		PlayerPrefs.SetFloat("Y", 2);
-		MiPosicion posicion = Nueva(En(4, 5, 6));
+		MiPosicion posicion = Escena.NuevaPosicion(En(4, 5, 6));
 		posicion.Cargar();
 		Igual(4, 5, 6, posicion.ObjetoCargar);
 		posicion.Borrar();
@@ -200,7 +189,7 @@ public class PruebasEscena
 	[Fact]
 	public void ConGYCALaVezSoloGuarda()
 	{
-		MiPosicion posicion = Nueva(En(1, 2, 3));
+		MiPosicion posicion = Escena.NuevaPosicion(En(1, 2, 3));
 		posicion.Guardar();
 		posicion.ObjetoGuardar.transform.position = new Vector3 { x = 5, y = 5, z = 5 };
 		posicion.ObjetoCargar = En(9, 9, 9);
