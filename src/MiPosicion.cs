@@ -122,18 +122,18 @@ public class MiPosicion : MonoBehaviour
 	{
 		if (Botones.MostrarBotones)
 		{
-			if (GUI.Button(new Rect((float)A1, (float)B1, (float)Botones.Anchura, (float)Botones.Altura), Botones.TextoGuardar))
+			if (GUI.Button(new Rect(A1, B1, Botones.Anchura, Botones.Altura), Botones.TextoGuardar))
 			{
 				Guardar();
 			}
 			// Cargar and Borrar appear only while all three coordinates are stored.
 			if (PlayerPrefs.HasKey("X") && PlayerPrefs.HasKey("Y") && PlayerPrefs.HasKey("Z"))
 			{
-				if (GUI.Button(new Rect((float)A2, (float)B2, (float)Botones.Anchura, (float)Botones.Altura), Botones.TextoCargar))
+				if (GUI.Button(new Rect(A2, B2, Botones.Anchura, Botones.Altura), Botones.TextoCargar))
 				{
 					Cargar();
 				}
-				if (GUI.Button(new Rect((float)A3, (float)B3, (float)Botones.Anchura, (float)Botones.Altura), Botones.TextoBorrar))
+				if (GUI.Button(new Rect(A3, B3, Botones.Anchura, Botones.Altura), Botones.TextoBorrar))
 				{
 					Borrar();
 				}
