@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -45,9 +44,9 @@ public class MiPosicion : MonoBehaviour
 		}
 		if (Teclado.UsarTeclado)
 		{
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Pulsa la tecla: ", Teclado.TeclaGuardar), " para guardar tu posicion"));
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Pulsa la tecla: ", Teclado.TeclaCargar), " para cargar tu posicion"));
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Pulsa la tecla: ", Teclado.TeclaBorrar), " para borrar tu posicion"));
+			Debug.Log("Pulsa la tecla: " + Teclado.TeclaGuardar + " para guardar tu posicion");
+			Debug.Log("Pulsa la tecla: " + Teclado.TeclaCargar + " para cargar tu posicion");
+			Debug.Log("Pulsa la tecla: " + Teclado.TeclaBorrar + " para borrar tu posicion");
 		}
 	}
 
