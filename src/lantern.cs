@@ -21,7 +21,7 @@ public class lantern : MonoBehaviour
 		// active while it is false.
 		if (Input.GetKeyDown(KeyCode.F))
 		{
-			encendida = (!encendida);
+			encendida = !encendida;
 			if (encendida)
 			{
 				objeto.SetActive(false);
