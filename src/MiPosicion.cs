@@ -29,7 +29,7 @@ public class MiPosicion : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		MiPosicion.Usar = this;
+		Usar = this;
 	}
 
 	/// <summary>
@@ -59,7 +59,7 @@ public class MiPosicion : MonoBehaviour
 		{
 			// Top corners stack the buttons downward. With the defaults (width 100, height 50, gap
 			// 10), B1=10, B2=70 and B3=130.
-			if (Botones.Posicion == MiPosicion.MisBotones.P.ArribaIzquierda)
+			if (Botones.Posicion == MisBotones.P.ArribaIzquierda)
 			{
 				A1 = Botones.Distancia;
 				B1 = Botones.Distancia;
@@ -68,7 +68,7 @@ public class MiPosicion : MonoBehaviour
 				A3 = Botones.Distancia;
 				B3 = Botones.Distancia * 3 + Botones.Altura * 2;
 			}
-			else if (Botones.Posicion == MiPosicion.MisBotones.P.ArribaDerecha)
+			else if (Botones.Posicion == MisBotones.P.ArribaDerecha)
 			{
 				// Right corners start at one button width plus one gap from the right edge. On an
 				// 800 px wide screen, 800-100-10=690.
@@ -79,7 +79,7 @@ public class MiPosicion : MonoBehaviour
 				A3 = Screen.width - Botones.Anchura - Botones.Distancia;
 				B3 = Botones.Distancia * 3 + Botones.Altura * 2;
 			}
-			else if (Botones.Posicion == MiPosicion.MisBotones.P.AbajoIzquierda)
+			else if (Botones.Posicion == MisBotones.P.AbajoIzquierda)
 			{
 				A1 = Botones.Distancia;
 				B1 = Screen.height - Botones.Altura - Botones.Distancia;
