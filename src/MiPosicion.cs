@@ -157,11 +157,7 @@ public class MiPosicion : MonoBehaviour
 		// A partial set of keys counts as no save at all, and the position is left unchanged.
 		if (PlayerPrefs.HasKey("X") && PlayerPrefs.HasKey("Y") && PlayerPrefs.HasKey("Z"))
 		{
-			Vector3 vector = default(Vector3);
-			vector.x = PlayerPrefs.GetFloat("X");
-			vector.y = PlayerPrefs.GetFloat("Y");
-			vector.z = PlayerPrefs.GetFloat("Z");
-			ObjetoCargar.transform.position = vector;
+			ObjetoCargar.transform.position = new Vector3 { x = PlayerPrefs.GetFloat("X"), y = PlayerPrefs.GetFloat("Y"), z = PlayerPrefs.GetFloat("Z") };
 			Debug.Log("Posicion cargada");
 		}
 		else
